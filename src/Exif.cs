@@ -90,3 +90,24 @@ namespace RenameMe
         }
     }
 }
+
+namespace RenameMe
+{
+    /// <summary>
+    /// 撮影日時の検索に使うExifタグ
+    /// </summary>
+    public enum ExifTag
+    {
+        ExifSubIFD = 0x8769,
+        DateTimeOriginal = 0x9003
+    }
+
+    /// <summary>
+    /// IFDエントリの値の形式(1～12)
+    /// </summary>
+    public enum DataFormat
+    {
+        UnsignedByte = 1, AsciiString, UnsignedShort, UnsignedLong, UnsignedRational, SignedByte,
+        Undefined, SignedShort, SignedLong, SignedRational, SingleFloat, DoubleFloat
+    }
+}

@@ -595,12 +595,12 @@ namespace RenameMe
                         {
                             if (item.Duration == ((MediaItem)prevRow.Tag).Duration)
                             {
-                                // Only the first equal pair is scrolled to and selected.
+                                // Only the first equal pair is scrolled to and made current.
                                 if (headRow == null)
                                 {
                                     headRow = prevRow;
                                     dataGridView1.FirstDisplayedScrollingRowIndex = headRow.Index;
-                                    headRow.Cells[0].Selected = true;
+                                    dataGridView1.CurrentCell = headRow.Cells[0];
                                 }
                                 var cell = prevRow.Cells["Duration"];
                                 cell.Style.BackColor = row.Cells["Duration"].Style.BackColor = CellColor.Next(cell);
@@ -672,8 +672,8 @@ namespace RenameMe
                 if (!dataGridView1.Rows[i].Visible) continue;
                 if (dataGridView1.Rows[i].Cells["Duration"].Style.BackColor != Color.White)
                 {
-                    // Each row found is selected, so the selection moves along with the search.
-                    dataGridView1.Rows[i].Cells[0].Selected = true;
+                    // Each row found becomes the current row, so the next search starts from it.
+                    dataGridView1.CurrentCell = dataGridView1.Rows[i].Cells[0];
                     return dataGridView1.Rows[i];
                 }
             }
@@ -717,11 +717,11 @@ namespace RenameMe
                     var itm = (MediaItem)row.Tag;
                     if (itm == item)
                     {
-                        // If the deleted row is the current one, the selection moves to the
+                        // If the deleted row is the current one, the current row moves to the
                         // previous visible row.
                         if (dataGridView1.CurrentRow == row && prevRow != null)
                         {
-                            prevRow.Cells[0].Selected = true;
+                            dataGridView1.CurrentCell = prevRow.Cells[0];
                         }
                         // The row is hidden rather than removed, so the indices of the other rows
                         // stay as they were.

@@ -100,3 +100,16 @@ namespace RenameMe
     }
 
 }
+
+namespace RenameMe
+{
+    /// <summary>
+    /// JPEGのマーカー(ビッグエンディアンで読んだ値)
+    /// </summary>
+    public enum JpgMarker
+    {
+        SOI = 0xFFD8, APP0 = 0xFFE0, APP1 = 0xFFE1, SOS = 0xFFDA,
+        // "Exif"の4バイト
+        Exif = 0x45786966
+    }
+}

@@ -31,7 +31,7 @@ namespace RenameMe
         /// Compared with CreationTime so that an unset (default) date gets a different note from an
         /// early but set date.
         /// </summary>
-        internal static DateTime Year0001 = new DateTime(1, 1, 1, 0, 0, 0).ToLocalTime();
+        internal static DateTime Year0001 = new DateTime(1, 1, 1, 0, 0, 0);
 
         #region フィールド変数
 
@@ -588,6 +588,14 @@ namespace RenameMe
         }
 
         #region ChunkCheck
+        /// <summary>
+        /// HEICのボックスはビッグエンディアンのため、MMで読む
+        /// </summary>
+        public uint GetValue(int n)
+        {
+            return GetValue(n, ByteOrder.MM, BR);
+        }
+
         public uint GetValue(int n, ByteOrder byteOrder)
         {
             return GetValue(n, byteOrder, BR);

@@ -30,7 +30,7 @@ namespace RenameMe
                 if (!Properties.Settings.Default.DoVerUpCheck) return;
 
                 var notification = new Notification();
-                string url = "https://www.updates.example/RenameMe/notification.xml";
+                string url = Properties.Settings.Default.NotificationURL;
 
                 // The XML download runs off the UI thread. The dialog is then shown back on the
                 // caller's context.

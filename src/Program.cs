@@ -32,12 +32,14 @@ namespace RenameMe
             }
             catch (Exception ex)
             {
-                // A corrupt user.config shows up as a wrapped ConfigurationErrorsException. The
-                // file is deleted and the app restarts with default settings.
-                if (ex.InnerException != null && ex.InnerException is ConfigurationErrorsException)
+                // A corrupt user.config shows up as a ConfigurationErrorsException, wrapped in
+                // another one on .NET Framework and bare on Mono. The file is deleted and the app
+                // restarts with default settings.
+                var configError = ex.InnerException as ConfigurationErrorsException ?? ex as ConfigurationErrorsException;
+                if (configError != null)
                 {
                     MessageBox.Show(Properties.Resources.RestartAppForCorruptedSettingsFile, "RenameMe");
-                    string filepath = ((ConfigurationErrorsException)ex.InnerException).Filename;
+                    string filepath = configError.Filename;
                     File.Delete(filepath);
                     Application.Restart();
                 }
