@@ -27,7 +27,7 @@ namespace RenameMe
         private void btnOK_Click(object sender, EventArgs e)
         {
             // ファイル名に使えない文字を含む場合はダイアログを閉じない
-            var invalid = txFormat.Text.Where(c => Path.GetInvalidFileNameChars().Contains(c)).Distinct().ToArray();
+            var invalid = txFormat.Text.Intersect(Path.GetInvalidFileNameChars()).ToArray();
             if (invalid.Length > 0)
             {
                 MessageBox.Show(new string(invalid) + Properties.Resources.InvalidCharsForFileName);
