@@ -177,6 +177,8 @@ namespace RenameMe
                     FS.Position = c.NextOffset;
                 }
 
+                this.CreationTimeCheck();
+
                 return;
             }
             catch (Exception ex)

@@ -470,7 +470,7 @@ namespace RenameMe
                     return RenameStatus.False;
             }
             else
-                return RenameStatus.True;
+                return RenameFlag == RenameStatus.Disabled ? RenameStatus.Disabled : RenameStatus.True;
         }
 
 

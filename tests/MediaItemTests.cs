@@ -67,6 +67,7 @@ namespace RenameMe.Tests
             var lastWrite = new DateTime(2019, 8, 9, 10, 11, 12);
             MediaItem.InitWithDateFormat("yyyyMMdd_HHmmss", false, false);
             var applied = new Jpg(Write("a.jpg", noExif, lastWrite));
+            var heic = new HEIC(Write("d.heic", Heic("2022:03:04 05:06:07", ilocFirst: true), lastWrite));
             Properties.Settings.Default.ApplyFileTimestamp = false;
             var unset = new Jpg(Write("b.jpg", noExif));
             var early = new Jpg(Write("c.jpg", Jpg("1985:01:01 00:00:00")));
@@ -74,6 +75,8 @@ namespace RenameMe.Tests
             Assert.Equal("20190809_101112", applied.NewFileName);
             Assert.Equal(Properties.Resources.FileModDateApplied, applied.Note);
             Assert.True(applied.IsLastWriteTimeApplied);
+            Assert.Equal("20190809_101112", heic.NewFileName);
+            Assert.Equal(Properties.Resources.FileModDateApplied, heic.Note);
             Assert.Equal(MediaItem.RenameStatus.Disabled, unset.RenameFlag);
             Assert.Equal(Properties.Resources.ShootingDateNotSet, unset.Note);
             Assert.Equal(MediaItem.RenameStatus.Disabled, early.RenameFlag);
@@ -101,13 +104,16 @@ namespace RenameMe.Tests
         }
 
         [Fact]
-        public void FileNamePlaceholder_IsNotAppliedTwice()
+        public void FileNamePlaceholder_IsNotAppliedTwiceNorTicksDisabledFiles()
         {
             MediaItem.InitWithDateFormat("[fn]_yyyyMMdd", false, false);
             var renamed = new Jpg(Write("a_20210506.jpg", Jpg("2021:05:06 07:08:09")));
+            var broken = new Jpg(Write("broken.jpg", new byte[] { 1, 2, 3, 4, 5, 6 }));
 
             Assert.Equal(MediaItem.RenameStatus.False, renamed.RenameFlag);
             Assert.Equal(Properties.Resources.AlreadyRenamedWithFN, renamed.Note);
+            Assert.Equal(MediaItem.RenameStatus.Disabled, broken.RenameFlag);
+            Assert.Equal(Properties.Resources.InvalidFile, broken.Note);
         }
 
         [Fact]

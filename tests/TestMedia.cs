@@ -74,17 +74,22 @@ namespace RenameMe.Tests
                 U16(0xFFE1), U16(tiff.Length + 8), "Exif\0\0", tiff, U16(0xFFDA), U16(2), new byte[8]);
         }
 
-        /// <summary>HEIC whose meta box names an Exif item (iinf) and its place in mdat (iloc).</summary>
-        protected static byte[] Heic(string date)
+        /// <summary>
+        /// HEIC whose meta box names an Exif item (iinf) and its place in mdat (iloc); with
+        /// ilocFirst, iloc comes before iinf, and the Exif item is not found.
+        /// </summary>
+        protected static byte[] Heic(string date, bool ilocFirst = false)
         {
             var ftyp = Box("ftyp", "heic", U32(0), "mif1heic");
             var exif = Join(U32(6), "Exif\0\0", Tiff(date, true));
-            Func<long, byte[]> meta = offset => Box("meta", U32(0),
-                Box("hdlr", U32(0), U32(0), "pict", new byte[13]),
-                Box("iinf", U32(0), U16(2),
-                    Box("infe", U32(0x02000000), U16(1), U16(0), "hvc1\0"),
-                    Box("infe", U32(0x02000000), U16(2), U16(0), "Exif\0")),
-                Box("iloc", U32(0), new byte[] { 0x44, 0 }, U16(1), U16(2), U16(0), U16(1), U32(offset), U32(exif.Length)));
+            var iinf = Box("iinf", U32(0), U16(2),
+                Box("infe", U32(0x02000000), U16(1), U16(0), "hvc1\0"),
+                Box("infe", U32(0x02000000), U16(2), U16(0), "Exif\0"));
+            Func<long, byte[]> meta = offset =>
+            {
+                var iloc = Box("iloc", U32(0), new byte[] { 0x44, 0 }, U16(1), U16(2), U16(0), U16(1), U32(offset), U32(exif.Length));
+                return Box("meta", U32(0), Box("hdlr", U32(0), U32(0), "pict", new byte[13]), ilocFirst ? Join(iloc, iinf) : Join(iinf, iloc));
+            };
             return Join(ftyp, meta(ftyp.Length + meta(0).Length + 8), Box("mdat", exif));
         }
 
