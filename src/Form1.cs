@@ -290,8 +290,11 @@ namespace RenameMe
                             {
                                 File.SetLastWriteTime(currFilePath, currItem.NewCreationTime);
                             }
-                            File.Move(currFilePath, newFilePath);
-                            itemList.Remove(currItem.FilePath.ToLower());
+                            // The key is taken first: MoveTo points the item's FileInfo at the new
+                            // name, so that a list rebuilt from the rows finds the file.
+                            var currKey = currItem.FilePath.ToLower();
+                            currItem.FileInfo.MoveTo(newFilePath);
+                            itemList.Remove(currKey);
                             renamed = true;
                             FormLog.AppendLog(currFilePath, newFilePath);
                         }
@@ -805,7 +808,7 @@ namespace RenameMe
                 if (errorCount > 0)
                 {
                     sb.Insert(0, "エラーのためリネームできないファイルがあります。\n" + errorCount.ToString());
-                    if(errorCount >= 20) sb.Append("\n以下省略\nエラー件数: " + errorCount.ToString());
+                    if(errorCount > 20) sb.Append("\n以下省略\nエラー件数: " + errorCount.ToString());
                     MessageBox.Show(sb.ToString());
                 }
                 else if (renameCount == 0)

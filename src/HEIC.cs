@@ -128,8 +128,9 @@ namespace RenameMe
                                 GetValue(2);
                             var data_reference_index = GetValue(2);
 
+                            uint base_offset = 0;
                             if (base_offset_size != 0)
-                                GetValue((int)base_offset_size);
+                                base_offset = GetValue((int)base_offset_size);
 
                             var offsetCount = GetValue(2);
 
@@ -141,17 +142,19 @@ namespace RenameMe
                                         GetValue((int)index_size);
                                 }
 
-                                // Only the last extent's offset is kept, so an Exif item split
-                                // into several extents is read from its final extent.
-                                offset = GetValue((int)offset_size);
+                                // Only the first extent's offset is kept, where the Exif header
+                                // of an item split into several extents lies.
+                                var extent_offset = GetValue((int)offset_size);
+                                if (j == 0)
+                                    offset = extent_offset;
                                 GetValue((int)length_size);
                             }
 
                             if (item_ID == ItemID_Exif)
                             {
-                                // Item offsets are taken as absolute file positions, so the base
-                                // is 0.
-                                var ds = ProcessExifItem(0, offset);
+                                // Extent offsets count from the item's base offset, 0 when the
+                                // iloc box gives none.
+                                var ds = ProcessExifItem(base_offset, offset);
                                 // An empty string from a failed read is not null, so it reaches
                                 // ParseExact, which throws and marks the file invalid.
                                 if (ds == null)

@@ -314,9 +314,10 @@ namespace RenameMe
             }
 
             #region Exif/Mov撮影時刻自動照合
-            // This runs for hidden files too. Among images sharing an AdjustedFileName
-            // (lowercased), the one with the oldest CreationTime is kept as the pair for videos.
-            if (ImageItemDictionary != null && IsImage)
+            // Hidden files are left out, as they have no date or name. Among images sharing an
+            // AdjustedFileName (lowercased), the one with the oldest CreationTime is kept as the
+            // pair for videos.
+            if (ImageItemDictionary != null && IsImage && !IsHidden)
             {
                 string stoupperAdjustedFileName = AdjustedFileName.ToLower();
                 if (ImageItemDictionary.ContainsKey(stoupperAdjustedFileName))
@@ -403,15 +404,15 @@ namespace RenameMe
             // シークエンス番号の置き換え処理
             Match m = reSeqNum.Match(fileName);
             // Only the first "[0...]" token's text is replaced, but Replace changes every
-            // identical occurrence. A sequence number already makes names unique, so the "-N"
-            // suffix is used only without one.
+            // identical occurrence. The "-N" suffix is added, with or without a sequence number,
+            // when the name is still taken.
             if (m.Success)
             {
                 string repl = m.Groups[0].Value, seq = m.Groups[1].Value;
                 fileName = fileName.Replace(repl, SeqNum.ToString(seq));
                 SeqFormatApplied = true;
             }
-            else if (AdjNum > 0)
+            if (AdjNum > 0)
                 // 同一ファイル名がすでに生成されていた際のグルーピング
                 fileName += "-" + ((AdjNum + 1).ToString());
 
@@ -461,7 +462,7 @@ namespace RenameMe
                 // ファイル名にプレースフォルダを含むかつ日付[名前]日付の矛盾ケース
                 if (Note == null)
                     Note = Properties.Resources.AlreadyRenamedWithFN;
-                else
+                else if (!Note.Contains(Properties.Resources.AlreadyRenamedWithFN))
                     Note += Properties.Resources.AlreadyRenamedWithFN;
 
                 if (RenameFlag == RenameStatus.Disabled)
@@ -540,7 +541,7 @@ namespace RenameMe
                     if (!s2.Success) return i;
                     i = s1.Groups[1].Value.CompareTo(s2.Groups[1].Value);
                     if (i != 0) return i;
-                    return int.Parse(s1.Groups[2].Value).CompareTo(int.Parse(s2.Groups[2].Value));
+                    return System.Numerics.BigInteger.Parse(s1.Groups[2].Value).CompareTo(System.Numerics.BigInteger.Parse(s2.Groups[2].Value));
                 }
                 return i;
             }

@@ -163,6 +163,12 @@ namespace RenameMe.Tests
             Assert.Equal(new DateTime(2021, 5, 6, 7, 8, 9), File.GetLastWriteTime(Path.Combine(Dir, "20210506_070809.jpg")));
             Assert.Equal(MediaItem.RenameStatus.Disabled, ((MediaItem)Row("20210506_070809").Tag).RenameFlag);
             Assert.Contains(Path.Combine(Dir, "a.jpg") + " -> ", FormLog.Instance.Controls["txLog"].Text.Replace('\\', '/'));
+
+            // Dropped files have no folder path: the list is reloaded from the rows' own files.
+            string d = Write("d.jpg", Jpg("2018:01:02 03:04:05"));
+            Call(form, "Form1_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { d }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Answering(() => Call(form, "btnRename_Click", null, EventArgs.Empty));
+            Assert.Equal(Properties.Resources.AlreadyRenamed, Assert.Single(Grid.Rows.Cast<DataGridViewRow>()).Cells["Note"].Value);
         }
 
         [Fact]

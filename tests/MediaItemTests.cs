@@ -120,10 +120,19 @@ namespace RenameMe.Tests
         public void EqualNewNames_GetNumberSuffixes()
         {
             MediaItem.InitWithDateFormat("yyyyMMdd", false, false);
-            foreach (var name in new[] { "a.jpg", "b.jpg", "c.jpg" })
+            foreach (var name in new[] { "a-1612345678901.jpg", "a-10.jpg", "a-9.jpg" })
                 new Jpg(Write(name, Jpg("2021:05:06 07:08:09")));
 
-            Assert.Equal(new[] { "20210506", "20210506-2", "20210506-3" }, Adjusted().Select(i => i.NewFileName));
+            Assert.Equal(new[] { "a-9 20210506", "a-10 20210506-2", "a-1612345678901 20210506-3" }, Adjusted().Select(i => i.FileName + " " + i.NewFileName));
+
+            // Day and sequence number run together: "11" + "1" and "1" + "11" give the same name.
+            MediaItem.InitWithDateFormat("d[0]", false, false);
+            for (int n = 1; n <= 11; n++)
+                new Jpg(Write("f" + n.ToString("00") + ".jpg", Jpg(n == 1 ? "2021:05:11 00:00:00" : n == 11 ? "2021:05:01 00:00:00" : "2021:05:20 00:00:00")));
+            var adjusting = System.Threading.Tasks.Task.Run(() => Adjusted());
+
+            Assert.True(adjusting.Wait(5000));
+            Assert.Equal(new[] { "111", "111-2" }, adjusting.Result.Where(i => i.NewFileName.StartsWith("111")).Select(i => i.NewFileName));
         }
 
         [Fact]
