@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace RenameMe.Tests
@@ -117,7 +118,7 @@ namespace RenameMe.Tests
         }
 
         [Fact]
-        public void EqualNewNames_GetNumberSuffixes()
+        public async Task EqualNewNames_GetNumberSuffixes()
         {
             MediaItem.InitWithDateFormat("yyyyMMdd", false, false);
             foreach (var name in new[] { "a-1612345678901.jpg", "a-10.jpg", "a-9.jpg" })
@@ -129,10 +130,10 @@ namespace RenameMe.Tests
             MediaItem.InitWithDateFormat("d[0]", false, false);
             for (int n = 1; n <= 11; n++)
                 new Jpg(Write("f" + n.ToString("00") + ".jpg", Jpg(n == 1 ? "2021:05:11 00:00:00" : n == 11 ? "2021:05:01 00:00:00" : "2021:05:20 00:00:00")));
-            var adjusting = System.Threading.Tasks.Task.Run(() => Adjusted());
+            var adjusting = Task.Run(() => Adjusted());
 
-            Assert.True(adjusting.Wait(5000));
-            Assert.Equal(new[] { "111", "111-2" }, adjusting.Result.Where(i => i.NewFileName.StartsWith("111")).Select(i => i.NewFileName));
+            Assert.Same(adjusting, await Task.WhenAny(adjusting, Task.Delay(5000)));
+            Assert.Equal(new[] { "111", "111-2" }, (await adjusting).Where(i => i.NewFileName.StartsWith("111")).Select(i => i.NewFileName));
         }
 
         [Fact]
