@@ -48,6 +48,13 @@ namespace RenameMe.Tests
             Call(form, "btnRefresh_Click", null, EventArgs.Empty);
         }
 
+        /// <summary>Drops the paths on the window and returns the messages shown.</summary>
+        string Drop(params string[] paths)
+        {
+            return string.Concat(Answering(() => Call(form, "Form1_DragDrop", null,
+                new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy))));
+        }
+
         [Fact]
         public void Start_RecordsTheVersionOnceAndSurvivesACorruptSettingsFile()
         {
@@ -100,16 +107,13 @@ namespace RenameMe.Tests
             string jpg = Write("sub/a.jpg", Jpg("2021:05:06 07:08:09"));
             string txt = Write("b.txt", new byte[1]);
             string photo = Write("c.jpg", new byte[1]);
-            Func<string[], string> drop = paths => string.Concat(Answering(() => Call(form, "Form1_DragDrop", null,
-                new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy))));
-
-            Assert.Equal(Properties.Resources.MultipleFoldersFound + Properties.Resources.BothFoldersAndFilesFound, drop(new[] { photo, sub, Dir }));
+            Assert.Equal(Properties.Resources.MultipleFoldersFound + Properties.Resources.BothFoldersAndFilesFound, Drop(photo, sub, Dir));
             Assert.Equal(sub, Find<TextBox>("txFolderPath").Text);
             Assert.Equal(1, Grid.Rows.Count);
-            Assert.Equal("", drop(new[] { jpg, txt }));
+            Assert.Equal("", Drop(jpg, txt));
             Assert.Equal("", Find<TextBox>("txFolderPath").Text);
             Assert.Equal("20210506_070809", Row("a").Cells["NewFileName"].Value);
-            Assert.Equal(Properties.Resources.NoValidFoldersOrFilesFound, drop(new[] { txt }));
+            Assert.Equal(Properties.Resources.NoValidFoldersOrFilesFound, Drop(txt));
         }
 
         [Fact]
@@ -165,8 +169,7 @@ namespace RenameMe.Tests
             Assert.Contains(Path.Combine(Dir, "a.jpg") + " -> ", FormLog.Instance.Controls["txLog"].Text.Replace('\\', '/'));
 
             // Dropped files have no folder path: the list is reloaded from the rows' own files.
-            string d = Write("d.jpg", Jpg("2018:01:02 03:04:05"));
-            Call(form, "Form1_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { d }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Drop(Write("d.jpg", Jpg("2018:01:02 03:04:05")));
             Answering(() => Call(form, "btnRename_Click", null, EventArgs.Empty));
             Assert.Equal(Properties.Resources.AlreadyRenamed, Assert.Single(Grid.Rows.Cast<DataGridViewRow>()).Cells["Note"].Value);
         }
