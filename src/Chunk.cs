@@ -14,9 +14,9 @@ namespace RenameMe
         public static Chunk GetChunk(long startPos, BinaryReader br)
         {
             // Size must be read before type, matching the header order on disk.
-            var Size = GetSize(br);
-            var Type = GetType(br);
-            return new Chunk(startPos, Size, Type);
+            var size = GetSize(br);
+            var type = GetType(br);
+            return new Chunk(startPos, size, type);
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace RenameMe
 
             Load += new EventHandler(Form1_Load);
             Shown += new EventHandler(Form1_Shown);
-            FormClosing += new FormClosingEventHandler(FormMain_FormClosing);
+            FormClosing += new FormClosingEventHandler(Form1_FormClosing);
 
             AllowDrop = true;
             DragEnter += new DragEventHandler(Form1_DragEnter);
@@ -117,7 +117,7 @@ namespace RenameMe
         {
             Notification.DoVerCheck();
         }
-        private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             Properties.Settings.Default.FolderPath = txFolderPath.Text;
             Properties.Settings.Default.FormatIndex = cmbFormat.SelectedIndex;
@@ -183,7 +183,7 @@ namespace RenameMe
                         else if (files != null)
                         {
                             // Only these extensions are taken from a file drop, whatever the
-                            // checkboxes say; CreateMediItem filters them again by checkbox.
+                            // checkboxes say; CreateMediaItem filters them again by checkbox.
                             if (ext == ".mp4" || ext == ".mov" || ext == ".m4v" || ext == ".jpg" || ext == ".jpeg" || ext == ".heic")
                                 files.Add(info);
                         }
@@ -215,7 +215,7 @@ namespace RenameMe
         }
         private void btnRename_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(Properties.Resources.ExecBachRename, Properties.Resources.Confirm, MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+            if (MessageBox.Show(Properties.Resources.ExecBatchRename, Properties.Resources.Confirm, MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 return;
 
             Cursor.Current = Cursors.WaitCursor;
@@ -224,7 +224,7 @@ namespace RenameMe
             var sb = new StringBuilder();
             try
             {
-                FormLog.InitWithFoloderPath(txFolderPath.Text);
+                FormLog.InitWithFolderPath(txFolderPath.Text);
                 // Keys are lowercased paths, so two rows whose paths differ only in case make Add
                 // throw; the outer catch reports it before any file is moved.
                 var itemList = new Dictionary<string, MediaItem>();
@@ -342,7 +342,7 @@ namespace RenameMe
         /// MediaItem.ItemList. A type whose checkbox is clear produces nothing, and any other
         /// extension becomes a NonMediaItem only when cbNonMedia is checked.
         /// </summary>
-        void CreateMediItem(string filePath, string ext)
+        void CreateMediaItem(string filePath, string ext)
         {
             switch (ext)
             {
@@ -372,14 +372,13 @@ namespace RenameMe
         public class FileInfoComparer : System.Collections.IComparer
         {
             /// <summary>
-            /// x and y are swapped into j and i and swapped back in the comparison, so the order is
-            /// ascending by name.
+            /// Ascending by name.
             /// </summary>
             public int Compare(Object x, Object y)
             {
-                FileInfo i = (FileInfo)y;
-                FileInfo j = (FileInfo)x;
-                return j.Name.CompareTo(i.Name);
+                FileInfo a = (FileInfo)x;
+                FileInfo b = (FileInfo)y;
+                return a.Name.CompareTo(b.Name);
             }
         }
 
@@ -396,7 +395,7 @@ namespace RenameMe
                 // i is incremented first, so the last file shows 100.
                 int p = (++i) * 100 / files.Length;
                 progressBar1.Value = (p < 100) ? p : 100;
-                CreateMediItem(file.FullName, file.Extension.ToLower());
+                CreateMediaItem(file.FullName, file.Extension.ToLower());
             }
             MediaItem.AdjustNewFileNames();
             SetDataGridViewWithMediaItems(MediaItem.ItemList);
@@ -473,7 +472,7 @@ namespace RenameMe
         /// Strips leading and trailing half-width and full-width spaces and removes every newline,
         /// CR and tab; " yyyyMMdd\t" becomes "yyyyMMdd".
         /// </summary>
-        private static Regex re = new Regex(@"(^[ 　]+|[ 　]+$|[\n\r\t])");
+        private static Regex reBlanks = new Regex(@"(^[ 　]+|[ 　]+$|[\n\r\t])");
         private void btnFormatEdit_Click(object sender, EventArgs e)
         {
             string format = Properties.Settings.Default.DateFormat;
@@ -481,7 +480,7 @@ namespace RenameMe
             if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 string fmt = dlg.FormatString;
-                fmt = re.Replace(fmt, "");
+                fmt = reBlanks.Replace(fmt, "");
                 // An all-blank format removes the custom entry; the user is asked first only when
                 // one was saved before.
                 if (fmt.Length == 0)
@@ -541,10 +540,10 @@ namespace RenameMe
             /// </summary>
             public int Compare(Object x, Object y)
             {
-                var i = (MediaItem)((DataGridViewRow)y).Tag;
-                var j = (MediaItem)((DataGridViewRow)x).Tag;
-                int c = j.Duration.CompareTo(i.Duration);
-                if (c == 0) c = j.FileName.CompareTo(i.FileName);
+                var a = (MediaItem)((DataGridViewRow)x).Tag;
+                var b = (MediaItem)((DataGridViewRow)y).Tag;
+                int c = a.Duration.CompareTo(b.Duration);
+                if (c == 0) c = a.FileName.CompareTo(b.FileName);
                 return c;
             }
         }

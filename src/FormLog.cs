@@ -35,7 +35,7 @@ namespace RenameMe
         /// <summary>
         /// リネーム実行ごとに日時とフォルダのブロックを開始する
         /// </summary>
-        public static void InitWithFoloderPath(string folderPath)
+        public static void InitWithFolderPath(string folderPath)
         {
             Append("[" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "] " + folderPath + Environment.NewLine);
         }

@@ -235,7 +235,7 @@ namespace RenameMe
         /// </summary>
         public static void InitWithDateFormat(string dateFormat, bool applyOlderTime, bool exifMovMatching)
         {
-            // テキストボックspaceの文字列とDateFormatは異なる場合がある
+            // テキストボックスの文字列とDateFormatは異なる場合がある
             // エスケープの問題などで置き換えたものをDateFormatに設定している
             if (DateFormat != dateFormat)
             {
@@ -319,20 +319,20 @@ namespace RenameMe
             // pair for videos.
             if (ImageItemDictionary != null && IsImage && !IsHidden)
             {
-                string stoupperAdjustedFileName = AdjustedFileName.ToLower();
-                if (ImageItemDictionary.ContainsKey(stoupperAdjustedFileName))
+                string lowerAdjustedFileName = AdjustedFileName.ToLower();
+                if (ImageItemDictionary.ContainsKey(lowerAdjustedFileName))
                 {
                     // 先に同名の画像を辞書登録している場合
-                    if (ImageItemDictionary[stoupperAdjustedFileName].CreationTime > this.CreationTime)
+                    if (ImageItemDictionary[lowerAdjustedFileName].CreationTime > this.CreationTime)
                     {
                         // 登録済みの画像より自分の方が古い場合
-                        ImageItemDictionary[stoupperAdjustedFileName] = this;
+                        ImageItemDictionary[lowerAdjustedFileName] = this;
                     }
                 }
                 // 存在しない場合は追加する
                 else
                 {
-                    ImageItemDictionary.Add(stoupperAdjustedFileName, this);
+                    ImageItemDictionary.Add(lowerAdjustedFileName, this);
                 }
             }
             #endregion

@@ -28,19 +28,19 @@ namespace RenameMe
                 bool found = false;
                 while (true)
                 {
-                    Chunk cChu = Chunk.GetChunk(FS.Position, BR);
+                    Chunk chunk = Chunk.GetChunk(FS.Position, BR);
                     // MOOVアトムを探す
-                    if (cChu.Type == ChunkType.moov)
+                    if (chunk.Type == ChunkType.moov)
                     {
                         // mvhdの時間情報を取り出す
                         MovieHeaderCheck(FS, BR);
                         found = true;
                         break;
                     }
-                    if (cChu.NextOffset >= FS.Length) break;
+                    if (chunk.NextOffset >= FS.Length) break;
                     // A size of 0 would leave NextOffset unchanged and loop forever.
-                    if (cChu.Size == 0) throw new Exception("sizeなしのchunk出現");
-                    FS.Position = cChu.NextOffset;
+                    if (chunk.Size == 0) throw new Exception("sizeなしのchunk出現");
+                    FS.Position = chunk.NextOffset;
                 }
                 if (!found) throw new Exception("moov chunk not found");
             }
@@ -73,12 +73,12 @@ namespace RenameMe
                 cTime = Chunk.GetSize(br);
                 ModificationTime = (MediaItem.Year1904.AddSeconds(cTime)).ToLocalTime();
                 // タイムスケール
-                long tRate = Chunk.GetSize(br);
+                long timeScale = Chunk.GetSize(br);
                 // タイムスケール単位の動画の長さ
-                long tScale = Chunk.GetSize(br);
+                long scaledDuration = Chunk.GetSize(br);
                 // 動画時間の長さ
-                long ts = (tScale * 10000000L) / tRate;
-                Duration = new TimeSpan(ts);
+                long ticks = (scaledDuration * 10000000L) / timeScale;
+                Duration = new TimeSpan(ticks);
             }
             else
             {

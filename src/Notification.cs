@@ -59,11 +59,11 @@ namespace RenameMe
                 Ver = root.GetAttribute("ver");
                 XmlElement downloadSite = (XmlElement)root.SelectSingleNode("downloadSite");
                 URL = downloadSite.InnerText;
-                downloadSite = (XmlElement)root.SelectSingleNode("message");
+                XmlElement message = (XmlElement)root.SelectSingleNode("message");
                 Message = new MsgPair
                 {
-                    jp = ((XmlElement)downloadSite.SelectSingleNode("jp")).InnerText,
-                    en = ((XmlElement)downloadSite.SelectSingleNode("en")).InnerText,
+                    jp = ((XmlElement)message.SelectSingleNode("jp")).InnerText,
+                    en = ((XmlElement)message.SelectSingleNode("en")).InnerText,
                 };
             }
             catch (Exception)

@@ -162,7 +162,7 @@ namespace RenameMe.Tests
             Call(form, "dataGridView1_CellContentClick", null, new DataGridViewCellEventArgs(0, Row("c").Index));
             var messages = Answering(() => Call(form, "btnRename_Click", null, EventArgs.Empty));
 
-            Assert.Equal(new[] { Properties.Resources.ExecBachRename }, messages);
+            Assert.Equal(new[] { Properties.Resources.ExecBatchRename }, messages);
             Assert.Equal(new[] { "20200102_030405.jpg", "20210506_070809.jpg", "c.jpg" }, Directory.GetFiles(Dir).Select(Path.GetFileName).OrderBy(n => n));
             Assert.Equal(new DateTime(2021, 5, 6, 7, 8, 9), File.GetLastWriteTime(Path.Combine(Dir, "20210506_070809.jpg")));
             Assert.Equal(MediaItem.RenameStatus.Disabled, ((MediaItem)Row("20210506_070809").Tag).RenameFlag);
@@ -255,7 +255,7 @@ namespace RenameMe.Tests
             Find<ComboBox>("cmbFormat").SelectedIndex = 3;
             Find<CheckBox>("cbMov").Checked = false;
             Find<CheckBox>("cbNonMedia").Checked = true;
-            Call(form, "FormMain_FormClosing", null, null);
+            Call(form, "Form1_FormClosing", null, null);
             Properties.Settings.Default.Reload();
 
             using (var next = new Form1())

@@ -9,7 +9,7 @@ namespace RenameMe.Tests
         [Fact]
         public void Log_KeepsEveryRunAndShowsAgainAfterClosing()
         {
-            FormLog.InitWithFoloderPath("/photos");
+            FormLog.InitWithFolderPath("/photos");
             FormLog.AppendLog("/photos/a.jpg", "/photos/2021.jpg");
             FormLog.Instance.Show();
             FormLog.AppendLog("/photos/b.jpg", "/photos/2022.jpg");

@@ -135,9 +135,9 @@ namespace RenameMe.Properties {
         /// <summary>
         ///   Carry out batch renaming? に類似しているローカライズされた文字列を検索します。
         /// </summary>
-        internal static string ExecBachRename {
+        internal static string ExecBatchRename {
             get {
-                return ResourceManager.GetString("ExecBachRename", resourceCulture);
+                return ResourceManager.GetString("ExecBatchRename", resourceCulture);
             }
         }
         
