@@ -51,7 +51,6 @@ namespace RenameMe
         {
             get
             {
-                int revision = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Revision;
                 string v = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 var vv = v.Split('.');
                 v = vv[0] + "." + vv[1];
@@ -220,7 +219,7 @@ namespace RenameMe
 
             Cursor.Current = Cursors.WaitCursor;
             MediaItem currItem = null;
-            bool renamed = false; ;
+            bool renamed = false;
             var sb = new StringBuilder();
             try
             {

@@ -110,10 +110,10 @@ namespace RenameMe
                         var flags = GetValue(3);
 
                         var b = BR.ReadByte();
-                        uint offset_size = (uint)b >> 4;
+                        var offset_size = b >> 4;
                         var length_size = b & 0x0F;
                         b = BR.ReadByte();
-                        var base_offset_size = (uint)b >> 4;
+                        var base_offset_size = b >> 4;
                         var index_size = b & 0x0F;
                         var itemCount = GetValue(version < 2 ? 2 : 4);
                         uint offset = 0;
@@ -130,7 +130,7 @@ namespace RenameMe
 
                             uint base_offset = 0;
                             if (base_offset_size != 0)
-                                base_offset = GetValue((int)base_offset_size);
+                                base_offset = GetValue(base_offset_size);
 
                             var offsetCount = GetValue(2);
 
@@ -139,15 +139,15 @@ namespace RenameMe
                                 if (version == 1 || version == 2)
                                 {
                                     if (index_size > 0)
-                                        GetValue((int)index_size);
+                                        GetValue(index_size);
                                 }
 
                                 // Only the first extent's offset is kept, where the Exif header
                                 // of an item split into several extents lies.
-                                var extent_offset = GetValue((int)offset_size);
+                                var extent_offset = GetValue(offset_size);
                                 if (j == 0)
                                     offset = extent_offset;
-                                GetValue((int)length_size);
+                                GetValue(length_size);
                             }
 
                             if (item_ID == ItemID_Exif)
@@ -184,7 +184,7 @@ namespace RenameMe
 
                 return;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 base.RenameFlag = RenameStatus.Disabled;
                 base.Note = Properties.Resources.InvalidFile;
@@ -204,7 +204,7 @@ namespace RenameMe
             long savePos = FS.Position;
             try
             {
-                FS.Position = itemStartPos + (uint)offset;
+                FS.Position = itemStartPos + offset;
 
                 var ExifSizeField = GetValue(4);
                 var ExifMarker = GetMarkerType(4);
@@ -249,7 +249,7 @@ namespace RenameMe
 
             // Only versions 2 and 3 carry an item type; earlier entries stay undef and never match
             // Exif.
-            if (version >= 2) // conditional branch
+            if (version >= 2)
             {
                 if (version == 2)
                     infe.ItemID = GetValue(2);

@@ -37,7 +37,7 @@ namespace RenameMe
 
                     // The size field counts its own 2 bytes, so a size of 16 leaves 14 bytes after
                     // it.
-                    position = FS.Position + (int)SizeField - 2;
+                    position = FS.Position + SizeField - 2;
 
                     if (marker != JpgMarker.APP1 && marker != JpgMarker.APP0)
                     {
@@ -86,7 +86,7 @@ namespace RenameMe
 
                 return;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 base.RenameFlag = RenameStatus.Disabled;
                 base.Note = Properties.Resources.InvalidFile;

@@ -245,7 +245,6 @@ namespace RenameMe
                 SetConstEscapeDict();
             }
             ItemList = new List<MediaItem>();
-            FolderName = null;
             ApplyOlderTime = applyOlderTime;
             FolderName = null;
             ImageItemDictionary = (exifMovMatching) ? new Dictionary<string, MediaItem>() : null;
@@ -371,7 +370,7 @@ namespace RenameMe
             foreach (Match m in Regex.Matches(DateFormat, @"({([^{}]*)})"))
             {
                 string sfi2replace = "{" + (i++).ToString() + "}";
-                DateFormat = DateFormat.Replace(m.Groups[1].Value.ToString(), sfi2replace);
+                DateFormat = DateFormat.Replace(m.Groups[1].Value, sfi2replace);
                 ConstEscapeDict.Add(sfi2replace, m.Groups[2].Value);
             }
         }

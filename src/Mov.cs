@@ -77,7 +77,7 @@ namespace RenameMe
                 // タイムスケール単位の動画の長さ
                 long scaledDuration = Chunk.GetSize(br);
                 // 動画時間の長さ
-                long ticks = (scaledDuration * 10000000L) / timeScale;
+                long ticks = scaledDuration * TimeSpan.TicksPerSecond / timeScale;
                 Duration = new TimeSpan(ticks);
             }
             else
